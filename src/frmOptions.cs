@@ -343,6 +343,8 @@ namespace DolphinTextEditorMenu
 
             this.chkHideSystemTrayIcon.Checked = Settings.Default.HideSystemTrayIcon;
 
+            this.chkHideToolBar.Checked = Settings.Default.HideToolbar;
+
             // apply the translations
             Program.Translation.TranslateForm(this);
 

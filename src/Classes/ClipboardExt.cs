@@ -119,7 +119,7 @@ public static class ClipboardExt
 
             for (int i = 0; i < 3; i++)
             {
-                SendKeys.SendWait("^{c}");
+                SendKeys.SendWait("^c");
 
                 for (int k = 0; k < 100; k++)
                 {
@@ -141,7 +141,7 @@ public static class ClipboardExt
     {
         try
         {
-            SendKeys.SendWait("^{v}");
+            SendKeys.SendWait("^v");
         }
         catch (Exception x)
         {

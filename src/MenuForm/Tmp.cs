@@ -1,0 +1,1 @@
+namespace DolphinTextEditorMenu.MenuForm { class Tmp {} }
