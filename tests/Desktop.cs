@@ -17,12 +17,15 @@ namespace DolphinTextEditorMenu.Tests
         public readonly frmMain Main;
         public readonly Form Editor = new Form { Text = "Editor" };
         public readonly TextBox TextBox = new TextBox { Multiline = true, Dock = DockStyle.Fill };
-        private readonly Timer fAnswer = new Timer { Interval = 100 };
+        private readonly Timer fAnswer = new Timer { Interval = 300 };
+        public bool RightMouseClick;
 
         public Desktop()
         {
             if (Program.WhiteSpaces == null)
             {
+                // what an earlier run saved is put back to the defaults, as the program starts
+                Settings.Default.Reset();
                 Common.GetWhiteSpaceChars();
                 Common.GetLanguage();
             }
@@ -35,24 +38,37 @@ namespace DolphinTextEditorMenu.Tests
 
         /// <summary>
         /// Selects all of the text in the editor, and runs the menu item on it as frmMain's Click
-        /// handler does; each prompt that opens is answered with the given key
+        /// handler does; the prompts that open are answered with the given keys (X key names) in
+        /// turn, the last one again and again
         /// </summary>
-        public string Run(string text, string menuItem, string answer = "{ENTER}", bool rightMouseClick = false)
+        public string Run(string text, string menuItem, params string[] answers)
         {
             TextBox.Text = text;
             TextBox.Focus();
             TextBox.SelectAll();
-            fAnswer.Tick += (sender, e) =>
+            int answer = 0;
+            EventHandler answerPrompt = (sender, e) =>
             {
                 if (Application.OpenForms.OfType<frmInputText>().Any(form => form == Form.ActiveForm))
-                    SendKeys.Send(answer);
+                    PressKey(answers.Length == 0 ? "Return" : answers[Math.Min(answer++, answers.Length - 1)]);
             };
+            fAnswer.Tick += answerPrompt;
             fAnswer.Start();
-            ProcessText.Execute(Main, menuItem, DllImport.GetForegroundWindow(), rightMouseClick);
+            ProcessText.Execute(Main, menuItem, DllImport.GetForegroundWindow(), RightMouseClick);
             fAnswer.Stop();
+            fAnswer.Tick -= answerPrompt;
             for (int i = 0; i < 100; i++)
                 Application.DoEvents();
             return TextBox.Text;
+        }
+
+        /// <summary>
+        /// Presses a key on the X display, as a user does
+        /// </summary>
+        public static void PressKey(string key)
+        {
+            using (var xdotool = System.Diagnostics.Process.Start("xdotool", "key " + key))
+                xdotool.WaitForExit();
         }
 
         public static void WaitFor(Func<bool> condition)

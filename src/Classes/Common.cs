@@ -43,8 +43,7 @@ namespace DolphinTextEditorMenu.Classes
         }
 
         /// <summary>
-        /// Fills Program.WhiteSpaces with every character that char.IsWhiteSpace accepts, except
-        /// the line breaks that separate the lines
+        /// Fills Program.WhiteSpaces with every character that char.IsWhiteSpace accepts
         /// </summary>
         public static void GetWhiteSpaceChars()
         {
@@ -52,7 +51,7 @@ namespace DolphinTextEditorMenu.Classes
 
             for (int i = char.MinValue; i <= char.MaxValue; i++)
             {
-                if (char.IsWhiteSpace((char)i) && (char)i != '\r' && (char)i != '\n')
+                if (char.IsWhiteSpace((char)i))
                     whiteSpaces.Add((char)i);
             }
 
