@@ -1,8 +1,11 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DolphinTextEditorMenu.Classes;
+using DolphinTextEditorMenu.MenuForm;
 using DolphinTextEditorMenu.Properties;
 
 namespace DolphinTextEditorMenu
@@ -20,6 +23,14 @@ namespace DolphinTextEditorMenu
 
         public System.Windows.Forms.NotifyIcon icoSystemTray;
         public System.Windows.Forms.ContextMenuStrip ActionMenu;
+        private System.Windows.Forms.ContextMenuStrip mnuSystemTray;
+        private System.Windows.Forms.ToolStripMenuItem mnuOptions;
+        private System.Windows.Forms.ToolStripMenuItem mnuLanguage;
+        private System.Windows.Forms.ToolStripMenuItem mnuHelp;
+        private System.Windows.Forms.ToolStripMenuItem mnuAbout;
+        private System.Windows.Forms.ToolStripMenuItem mnuDonate;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem mnuClose;
 
         /// <summary>
         /// The window that was in front when the hotkey was pressed
@@ -54,10 +65,20 @@ namespace DolphinTextEditorMenu
             this.components = new System.ComponentModel.Container();
             this.icoSystemTray = new System.Windows.Forms.NotifyIcon(this.components);
             this.ActionMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.mnuSystemTray = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.mnuOptions = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuLanguage = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuAbout = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDonate = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.mnuClose = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuSystemTray.SuspendLayout();
             this.SuspendLayout();
             // 
             // icoSystemTray
             // 
+            this.icoSystemTray.ContextMenuStrip = this.mnuSystemTray;
             this.icoSystemTray.Icon = global::DolphinTextEditorMenu.Properties.Resources.Dolphin;
             this.icoSystemTray.Text = "Dolphin Text Editor Menu";
             // 
@@ -65,6 +86,67 @@ namespace DolphinTextEditorMenu
             // 
             this.ActionMenu.Name = "ActionMenu";
             this.ActionMenu.Size = new System.Drawing.Size(61, 4);
+            // 
+            // mnuSystemTray
+            // 
+            this.mnuSystemTray.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuOptions,
+            this.mnuLanguage,
+            this.mnuHelp,
+            this.mnuAbout,
+            this.mnuDonate,
+            this.toolStripSeparator1,
+            this.mnuClose});
+            this.mnuSystemTray.Name = "mnuSystemTray";
+            this.mnuSystemTray.Size = new System.Drawing.Size(150, 142);
+            this.mnuSystemTray.Opening += new System.ComponentModel.CancelEventHandler(this.mnuSystemTray_Opening);
+            // 
+            // mnuOptions
+            // 
+            this.mnuOptions.Name = "mnuOptions";
+            this.mnuOptions.Size = new System.Drawing.Size(149, 22);
+            this.mnuOptions.Text = "Options...";
+            this.mnuOptions.Click += new System.EventHandler(this.mnuOptions_Click);
+            // 
+            // mnuLanguage
+            // 
+            this.mnuLanguage.Name = "mnuLanguage";
+            this.mnuLanguage.Size = new System.Drawing.Size(149, 22);
+            this.mnuLanguage.Text = "Language...";
+            this.mnuLanguage.Click += new System.EventHandler(this.mnuLanguage_Click);
+            // 
+            // mnuHelp
+            // 
+            this.mnuHelp.Name = "mnuHelp";
+            this.mnuHelp.Size = new System.Drawing.Size(149, 22);
+            this.mnuHelp.Text = "Help...";
+            this.mnuHelp.Click += new System.EventHandler(this.mnuHelp_Click);
+            // 
+            // mnuAbout
+            // 
+            this.mnuAbout.Name = "mnuAbout";
+            this.mnuAbout.Size = new System.Drawing.Size(149, 22);
+            this.mnuAbout.Text = "About...";
+            this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
+            // 
+            // mnuDonate
+            // 
+            this.mnuDonate.Name = "mnuDonate";
+            this.mnuDonate.Size = new System.Drawing.Size(149, 22);
+            this.mnuDonate.Text = "Donate...";
+            this.mnuDonate.Click += new System.EventHandler(this.mnuDonate_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(146, 6);
+            // 
+            // mnuClose
+            // 
+            this.mnuClose.Name = "mnuClose";
+            this.mnuClose.Size = new System.Drawing.Size(149, 22);
+            this.mnuClose.Text = "Close";
+            this.mnuClose.Click += new System.EventHandler(this.mnuClose_Click);
             // 
             // frmMain
             // 
@@ -77,6 +159,7 @@ namespace DolphinTextEditorMenu
             this.Name = "frmMain";
             this.ShowInTaskbar = false;
             this.Text = "Dolphin Text Editor Menu";
+            this.mnuSystemTray.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -124,19 +207,54 @@ namespace DolphinTextEditorMenu
             {
                 // remember the window the text is to be taken from
                 fStoredWindowHandle = DllImport.GetForegroundWindow();
-                this.ActionMenu.Show(Cursor.Position);
+
+                // no menu over the programs the user chose to ignore
+                if (!IsIgnoredProgram(fStoredWindowHandle))
+                    this.ActionMenu.Show(Cursor.Position);
             }
 
             base.WndProc(ref m);
         }
 
         /// <summary>
-        /// Fills the action menu with the menu items
+        /// Whether the window belongs to one of the ignored programs
+        /// </summary>
+        private bool IsIgnoredProgram(IntPtr windowHandle)
+        {
+            uint processId;
+            DllImport.GetWindowThreadProcessId(windowHandle, out processId);
+
+            try
+            {
+                return Settings.Default.IgnoredPrograms.Split(',').Contains(Process.GetProcessById((int)processId).ProcessName);
+            }
+            catch
+            {
+                // the process has ended or can't be found
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Fills the action menu with the menu items that are not hidden; a group with no item
+        /// left is left out
         /// </summary>
         public void CreateMenuItems()
         {
+            string[] hiddenMenuItems = Settings.Default.HiddenMenuItems.Split(',');
+
             this.ActionMenu.Items.Clear();
-            this.ActionMenu.Items.AddRange(Actions.CreateMenuItems(ActionMenu_MouseDown, ActionMenu_Click));
+            foreach (ToolStripMenuItem group in Actions.CreateMenuItems(ActionMenu_MouseDown, ActionMenu_Click))
+            {
+                foreach (ToolStripItem item in group.DropDownItems.Cast<ToolStripItem>().ToArray())
+                {
+                    if (hiddenMenuItems.Contains(item.Name))
+                        group.DropDownItems.Remove(item);
+                }
+
+                if (group.DropDownItems.Count > 0)
+                    this.ActionMenu.Items.Add(group);
+            }
         }
 
         /// <summary>
@@ -172,8 +290,29 @@ namespace DolphinTextEditorMenu
 
             switch (formType)
             {
+                case FormType.About:
+                    form = new frmAbout();
+                    break;
+                case FormType.IgnoredPrograms:
+                    form = new frmIgnoredPrograms();
+                    break;
+                case FormType.Donate:
+                    form = new frmDonate();
+                    break;
+                case FormType.Help:
+                    form = new frmHelp();
+                    break;
+                case FormType.Language:
+                    form = new frmLanguage(this);
+                    break;
                 case FormType.Options:
                     form = new frmOptions(this);
+                    break;
+                case FormType.SelectMenuItems:
+                    form = new frmSelectMenuItems(this);
+                    break;
+                case FormType.WordCount:
+                    form = new frmWordCount(text);
                     break;
                 default:
                     return;
@@ -182,5 +321,52 @@ namespace DolphinTextEditorMenu
             form.Show();
             form.Activate();
         }
+
+        #region System tray menu
+
+        /// <summary>
+        /// Shows the tray menu in the chosen language
+        /// </summary>
+        private void mnuSystemTray_Opening(object sender, CancelEventArgs e)
+        {
+            Program.Translation.ApplyLanguageToToolStrip(this.mnuSystemTray);
+        }
+
+        private void mnuOptions_Click(object sender, EventArgs e)
+        {
+            OpenForm(FormType.Options);
+        }
+
+        private void mnuLanguage_Click(object sender, EventArgs e)
+        {
+            OpenForm(FormType.Language);
+        }
+
+        private void mnuHelp_Click(object sender, EventArgs e)
+        {
+            OpenForm(FormType.Help);
+        }
+
+        private void mnuAbout_Click(object sender, EventArgs e)
+        {
+            OpenForm(FormType.About);
+        }
+
+        private void mnuDonate_Click(object sender, EventArgs e)
+        {
+            OpenForm(FormType.Donate);
+        }
+
+        /// <summary>
+        /// Ends the program: the hotkey is released and the icon hidden
+        /// </summary>
+        private void mnuClose_Click(object sender, EventArgs e)
+        {
+            Program.SpecialKey.UnregisterHotkey(this);
+            this.icoSystemTray.Visible = false;
+            this.Close();
+        }
+
+        #endregion
     }
 }

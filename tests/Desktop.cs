@@ -22,13 +22,10 @@ namespace DolphinTextEditorMenu.Tests
 
         public Desktop()
         {
-            if (Program.WhiteSpaces == null)
-            {
-                // what an earlier run saved is put back to the defaults, as the program starts
-                Settings.Default.Reset();
-                Common.GetWhiteSpaceChars();
-                Common.GetLanguage();
-            }
+            // what an earlier test saved is put back to the defaults, as the program starts
+            Settings.Default.Reset();
+            Common.GetWhiteSpaceChars();
+            Common.GetLanguage();
             Main = new frmMain();
             Main.Show();
             Editor.Controls.Add(TextBox);
@@ -71,6 +68,22 @@ namespace DolphinTextEditorMenu.Tests
                 xdotool.WaitForExit();
         }
 
+        /// <summary>
+        /// The open dialog of the given type
+        /// </summary>
+        public static T Dialog<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        /// <summary>
+        /// A control of the form, by name
+        /// </summary>
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
         public static void WaitFor(Func<bool> condition)
         {
             var until = DateTime.Now.AddSeconds(10);
@@ -83,6 +96,8 @@ namespace DolphinTextEditorMenu.Tests
         {
             fAnswer.Dispose();
             Program.SpecialKey.UnregisterHotkey(Main);
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
             Editor.Dispose();
             Main.Dispose();
         }

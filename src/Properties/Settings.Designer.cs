@@ -101,5 +101,29 @@ namespace DolphinTextEditorMenu.Properties {
                 this["Language"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string HiddenMenuItems {
+            get {
+                return ((string)(this["HiddenMenuItems"]));
+            }
+            set {
+                this["HiddenMenuItems"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string IgnoredPrograms {
+            get {
+                return ((string)(this["IgnoredPrograms"]));
+            }
+            set {
+                this["IgnoredPrograms"] = value;
+            }
+        }
     }
 }

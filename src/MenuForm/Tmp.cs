@@ -1,1 +1,0 @@
-namespace DolphinTextEditorMenu.MenuForm { class Tmp {} }
