@@ -34,29 +34,63 @@ namespace DolphinTextEditorMenu.Tests
         }
 
         /// <summary>
+        /// The captions of the message boxes that were answered
+        /// </summary>
+        public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+
+        /// <summary>
         /// Selects all of the text in the editor, and runs the menu item on it as frmMain's Click
-        /// handler does; the prompts that open are answered with the given keys (X key names) in
-        /// turn, the last one again and again
+        /// handler does; the prompts that open are answered as in Answering
         /// </summary>
         public string Run(string text, string menuItem, params string[] answers)
         {
             TextBox.Text = text;
             TextBox.Focus();
             TextBox.SelectAll();
-            int answer = 0;
-            EventHandler answerPrompt = (sender, e) =>
-            {
-                if (Application.OpenForms.OfType<frmInputText>().Any(form => form == Form.ActiveForm))
-                    PressKey(answers.Length == 0 ? "Return" : answers[Math.Min(answer++, answers.Length - 1)]);
-            };
-            fAnswer.Tick += answerPrompt;
-            fAnswer.Start();
-            ProcessText.Execute(Main, menuItem, DllImport.GetForegroundWindow(), RightMouseClick);
-            fAnswer.Stop();
-            fAnswer.Tick -= answerPrompt;
+            Answering(() => ProcessText.Execute(Main, menuItem, DllImport.GetForegroundWindow(), RightMouseClick), answers);
             for (int i = 0; i < 100; i++)
                 Application.DoEvents();
             return TextBox.Text;
+        }
+
+        /// <summary>
+        /// Does the action; the prompts and message boxes that it opens are answered with the given
+        /// keys (X key names, Return where none is given) in turn, the last one again and again
+        /// </summary>
+        public void Answering(Action action, params string[] answers)
+        {
+            int answer = 0;
+            EventHandler answerDialog = (sender, e) =>
+            {
+                var dialog = Form.ActiveForm;
+                if (dialog is frmInputText || (dialog != null && dialog.GetType().Name == "MessageBoxForm"))
+                {
+                    if (!(dialog is frmInputText))
+                        Messages.Add(dialog.Text);
+                    PressKey(answers.Length == 0 ? "Return" : answers[Math.Min(answer++, answers.Length - 1)]);
+                }
+            };
+            fAnswer.Tick += answerDialog;
+            fAnswer.Start();
+            action();
+            fAnswer.Stop();
+            fAnswer.Tick -= answerDialog;
+        }
+
+        /// <summary>
+        /// Whether the key, pressed over the editor, shows the action menu
+        /// </summary>
+        public bool KeyShowsTheMenu(string key)
+        {
+            Editor.Activate();
+            WaitFor(() => DllImport.GetForegroundWindow() == Editor.Handle);
+            PressKey(key);
+            var until = DateTime.Now.AddSeconds(2);
+            while (!Main.ActionMenu.Visible && DateTime.Now < until)
+                Application.DoEvents();
+            var shown = Main.ActionMenu.Visible;
+            Main.ActionMenu.Close();
+            return shown;
         }
 
         /// <summary>

@@ -3,6 +3,9 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using DolphinTextEditorMenu.Classes;
+using DolphinTextEditorMenu.Properties;
 using Xunit;
 
 namespace DolphinTextEditorMenu.Tests
@@ -13,11 +16,7 @@ namespace DolphinTextEditorMenu.Tests
         public void HotkeyShowsTheActionMenu()
         {
             using (var desktop = new Desktop())
-            {
-                Desktop.PressKey("ctrl+KP_0");
-                Desktop.WaitFor(() => desktop.Main.ActionMenu.Visible);
-                desktop.Main.ActionMenu.Close();
-            }
+                Assert.True(desktop.KeyShowsTheMenu("ctrl+KP_0"));
         }
 
         [Fact]
@@ -42,6 +41,31 @@ namespace DolphinTextEditorMenu.Tests
                 Assert.True(secondStart.Join(10000));
             }
             Assert.Null(error);
+        }
+    
+        [Fact]
+        public void MemoryStickFileKeepsItsOwnSettings()
+        {
+            var file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Program.MemoryStickFile);
+            File.WriteAllText(file, "<Settings><HotKey>F9</HotKey><ShowMenuIcons>False</ShowMenuIcons></Settings>");
+            try
+            {
+                Settings.Default.Reset();
+                Common.LoadMemoryStickSettings();
+                Assert.Equal("F9", Settings.Default.HotKey);
+                Assert.False(Settings.Default.ShowMenuIcons);
+
+                Settings.Default.HotKey = "F8";
+                Settings.Default.Save();
+                Assert.Equal("F8", XElement.Load(file).Element("HotKey").Value);
+                // nothing was saved where the settings are kept without the file
+                Settings.Default.Reload();
+                Assert.Equal("NumPad0", Settings.Default.HotKey);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

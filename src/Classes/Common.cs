@@ -35,10 +35,13 @@ namespace DolphinTextEditorMenu.Classes
 
             Settings.Default.SettingsSaving += (sender, e) =>
             {
-                new XElement("Settings", Settings.Default.Properties.Cast<System.Configuration.SettingsProperty>()
-                    .Select(property => new XElement(property.Name, Settings.Default[property.Name]))).Save(fileName);
-                // the settings live in the memory stick file only
-                e.Cancel = true;
+                // while the file is there, the settings live in it only
+                if (File.Exists(fileName))
+                {
+                    new XElement("Settings", Settings.Default.Properties.Cast<System.Configuration.SettingsProperty>()
+                        .Select(property => new XElement(property.Name, Settings.Default[property.Name]))).Save(fileName);
+                    e.Cancel = true;
+                }
             };
         }
 
