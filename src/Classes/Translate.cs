@@ -251,8 +251,8 @@ namespace DolphinTextEditorMenu.Classes
             fWords.Rows.Add(new object[] { "Other", "その他", "Outros", "Drugi" });
             fWords.Rows.Add(new object[] { "Repeat text", "文字列の繰り返し", "Repetir texto", "Ponovite tekst" });
             fWords.Rows.Add(new object[] { "Word count", "文字カウント", "Contagem de palavras", "Broj reči" });
-            fWords.Rows.Add(new object[] { "Get file names", "行の結合", "Coletar nome dos arquivos", "Nabavite imena fajlova" });
-            fWords.Rows.Add(new object[] { "Join up lines", "ファイル名を取得", "Unir linhas", "Spojite linije" });
+            fWords.Rows.Add(new object[] { "Get file names", "ファイル名を取得", "Coletar nome dos arquivos", "Nabavite imena fajlova" });
+            fWords.Rows.Add(new object[] { "Join up lines", "行の結合", "Unir linhas", "Spojite linije" });
             
             fWords.Rows.Add(new object[] { "Options...", "オプション...", "Opções...", "Opcije ..." });
             fWords.Rows.Add(new object[] { "Donate / purchase...", "寄付/購入...", "Doação / compra...", "Donirajte / kupite ..." });
