@@ -74,7 +74,15 @@ namespace DolphinTextEditorMenu.Classes
         /// </summary>
         public static Image GetFlag()
         {
-            return (Image)Resources.ResourceManager.GetObject("Flag" + Program.Language);
+            return GetFlag(Program.Language);
+        }
+
+        /// <summary>
+        /// The flag image of the given language
+        /// </summary>
+        public static Image GetFlag(Language language)
+        {
+            return (Image)Resources.ResourceManager.GetObject("Flag" + language);
         }
 
         /// <summary>

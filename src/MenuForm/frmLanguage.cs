@@ -91,7 +91,7 @@ namespace DolphinTextEditorMenu.MenuForm
             {
                 var button = new Button
                 {
-                    Image = (System.Drawing.Image)Resources.ResourceManager.GetObject("Flag" + language),
+                    Image = Common.GetFlag(language),
                     ImageAlign = System.Drawing.ContentAlignment.MiddleLeft,
                     Size = new System.Drawing.Size(220, 28),
                     Tag = language,
