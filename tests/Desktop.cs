@@ -130,6 +130,9 @@ namespace DolphinTextEditorMenu.Tests
         {
             fAnswer.Dispose();
             Program.SpecialKey.UnregisterHotkey(Main);
+            // Mono's NotifyIcon does not join the form's container, so the form leaves it in the
+            // tray, and removing it from there at exit hangs the test process
+            Main.icoSystemTray.Dispose();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
             Editor.Dispose();
