@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -43,6 +44,24 @@ namespace DolphinTextEditorMenu.Tests
             Assert.Null(error);
         }
     
+        [Fact]
+        public void SavingOneSettingKeepsTheOthers()
+        {
+            // as at the first start, when nothing is saved yet: every setting holds its default
+            Settings.Default.Reload();
+            foreach (SettingsProperty property in Settings.Default.Properties)
+                Settings.Default.PropertyValues.Add(new SettingsPropertyValue(property));
+            Settings.Default.HotKey = "F7";
+            Settings.Default.Save();
+            Settings.Default.Reload();
+            Assert.Equal("F7", Settings.Default.HotKey);
+            Assert.Equal("English", Settings.Default.Language);
+            Assert.Equal("1.0", Settings.Default.Version);
+            Assert.True(Settings.Default.ShowMenuIcons);
+            // a later test process starts from the defaults
+            Settings.Default.Reset();
+        }
+
         [Fact]
         public void MemoryStickFileKeepsItsOwnSettings()
         {
