@@ -185,9 +185,8 @@ namespace DolphinTextEditorMenu
                 }
                 else
                 {
-                    // Other matches are written back as oldText, so under an ignore-case
-                    // comparison they take oldText's casing.
-                    builder.Append(oldText);
+                    // Other matches are written back as they stand in the value.
+                    builder.Append(value, index, oldLength);
                 }
                 previousIndex = index + oldLength;
             }

@@ -443,8 +443,12 @@ namespace DolphinTextEditorMenu
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // A failed request is told, so the user knows the version was not checked.
+                fHideWhenDeactivated = false;
+                MessageBox.Show(ex.Message, "Error".Translate(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                fHideWhenDeactivated = true;
             }
             finally
             {

@@ -26,6 +26,8 @@ namespace DolphinTextEditorMenu.Tests
             { "SortLinesTextDescending", null, "b|c|a", "c|b|a" },
             { "SortLinesNumericAscending", null, "x10|x9|x100", "x9|x10|x100" },
             { "SortLinesNumericDescending", null, "x10|x9|x100", "x100|x10|x9" },
+            // numbers of more than ten digits
+            { "SortLinesNumericAscending", null, "x12345678901|x9999999999", "x9999999999|x12345678901" },
             { "SortLinesLength", null, "ccc|a|bb", "a|bb|ccc" },
             { "SortLinesReverse", null, "a|c|b", "b|c|a" },
             { "RemoveBlankLines", null, "a||  |b", "a|b" },
@@ -53,6 +55,7 @@ namespace DolphinTextEditorMenu.Tests
             { "CleanBbcodeTags", null, "[b]a[/b] [url=x]b[/url]", "a b" },
             { "WrapSentence", null, "One. Two?! Three", "One.|Two?!|Three" },
             { "WrapCharacter", "3", "abcdefg|ab", "abc|def|g|ab" },
+            { "WrapCharacter", "0", "abc", "abc" },
             { "WrapWord", "10", "aaa bbb ccc ddd", "aaa bbb |ccc ddd" },
             { "OtherJoinUpLines", "\", \"", "a|b|c", "a, b, c" },
             { "OtherRepeatText", "2", "ab", "ababab" },
@@ -106,6 +109,29 @@ namespace DolphinTextEditorMenu.Tests
                 Assert.Equal("files", desktop.Run("files", "OtherGetFileNames"));
                 Assert.Equal(expected.Replace("|", N), Clipboard.GetText());
             }
+        }
+
+        [Fact]
+        public void GetFileNamesReadsTheFilesCopiedBefore()
+        {
+            using (var desktop = new Desktop())
+            {
+                // files were copied before, and the program in front has text selected
+                Clipboard.SetFileDropList(new System.Collections.Specialized.StringCollection { "/tmp/a.txt" });
+                Assert.Equal("text", desktop.Run("text", "OtherGetFileNames"));
+                Assert.Equal("/tmp/a.txt", Clipboard.GetText());
+
+                // with no files the clipboard is put back
+                Clipboard.SetText("kept");
+                desktop.Run("text", "OtherGetFileNames");
+                Assert.Equal("kept", Clipboard.GetText());
+            }
+        }
+
+        [Fact]
+        public void ReplaceNthLeavesTheOtherMatchesAsTheyAre()
+        {
+            Assert.Equal("Ab x AB", "Ab ab AB".ReplaceNth("ab", "x", StringComparison.OrdinalIgnoreCase, 2));
         }
 
         [Fact]

@@ -57,7 +57,15 @@ public static class ClipboardExt
             }
             else
             {
-                fStoredObject = Clipboard.GetDataObject();
+                // The clipboard's data object follows the clipboard, so its formats are copied
+                // into one of its own, which still holds them after Clear.
+                IDataObject data = Clipboard.GetDataObject();
+                fStoredObject = new DataObject();
+
+                foreach (string format in data.GetFormats(false))
+                {
+                    fStoredObject.SetData(format, data.GetData(format, false));
+                }
             }
         }
 
@@ -108,8 +116,9 @@ public static class ClipboardExt
     }
 
     /// <summary>
-    /// Clears first so that text found afterwards has to come from this Ctrl+C. Makes three
-    /// attempts with up to 100 message pumps each, and returns false when nothing arrived.
+    /// Clears first so that text found afterwards comes from this Ctrl+C, unless another program
+    /// fills the clipboard again at once. Makes three attempts with up to 100 message pumps
+    /// each, and returns false when nothing arrived.
     /// </summary>
     public static bool Copy()
     {
@@ -166,9 +175,9 @@ public static class ClipboardExt
         {
             Clipboard.Clear();
 
-            // Waits until the clipboard really is empty; this loop has no limit, so it spins as
-            // long as text stays present.
-            while (Clipboard.ContainsText())
+            // Waits up to 100 message pumps for the clipboard to be empty, as Copy waits for its
+            // text, since another program may put text back at once.
+            for (int k = 0; k < 100 && Clipboard.ContainsText(); k++)
             {
                 Application.DoEvents();
             }
@@ -184,9 +193,9 @@ public static class ClipboardExt
         {
             Clipboard.SetText(text);
 
-            // The loop waits for the text to show up and has no limit either; setting an empty
+            // The loop waits up to 100 message pumps for the text to show up; setting an empty
             // string throws and so skips the loop.
-            while (!Clipboard.ContainsText())
+            for (int k = 0; k < 100 && !Clipboard.ContainsText(); k++)
             {
                 Application.DoEvents();
             }

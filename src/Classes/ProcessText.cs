@@ -177,8 +177,14 @@ namespace DolphinTextEditorMenu.Classes
                     text = text.Replace(Environment.NewLine, input);
                     break;
                 // Takes no selected text. It rewrites the clipboard with file paths and returns
-                // before the paste and restore steps.
+                // before the paste step. When the copy brought no files, the stored clipboard is
+                // put back first, so files copied before are the ones read.
                 case ActionItem.OtherGetFileNames:
+                    if (Clipboard.ContainsFileDropList() == false)
+                    {
+                        ClipboardExt.Restore();
+                    }
+
                     GetFileNames(rightMouseClick);
                     Common.DLLSetForegroundWindow(storedWindowHandle);
                     return;
@@ -539,22 +545,24 @@ namespace DolphinTextEditorMenu.Classes
             List<String> lines;
             SplitText(ref text, out lines);
 
+            // The prefix is as wide as the longest run of digits, and at least ten characters.
+            var width = lines.Max(line => GetNumberOnLeft(line).Length);
+
             for (var i = 0; i < lines.Count; i++)
             {
-                // The ten-digit zero-padded prefix makes an ordinal string sort behave like a
-                // numeric sort: "0000000009" sorts before "0000000010". Lines with no digits get
-                // "0000000000" and gather at the start when ascending. A run longer than ten
-                // digits is not padded and breaks the ordering.
-                lines[i] = GetNumberOnLeft(lines[i]) + lines[i];
+                // The zero-padded prefix makes an ordinal string sort behave like a numeric sort:
+                // "0000000009" sorts before "0000000010". Lines with no digits get "0000000000"
+                // and gather at the start when ascending.
+                lines[i] = GetNumberOnLeft(lines[i]).PadLeft(width, '0') + lines[i];
             }
 
             SortList(ref lines, direction, false, false);
 
             foreach (var line in lines)
             {
-                // Every line was prefixed with its own number zero-padded to ten digits, so
-                // dropping the first 10 characters restores the original line after the sort.
-                text.AppendLine(line.Substring(10));
+                // Every line was prefixed with its own number zero-padded to the same width, so
+                // dropping that many characters restores the original line after the sort.
+                text.AppendLine(line.Substring(width));
             }
 
             RemoveLastNewLine(ref text);
@@ -580,8 +588,7 @@ namespace DolphinTextEditorMenu.Classes
                 }
             }
 
-            // PadLeft never truncates, so the prefix is exactly ten characters only when the run
-            // has at most ten digits.
+            // PadLeft never truncates, so a run of more than ten digits gives a longer prefix.
             number = number.PadLeft(10, '0');
             return number;
         }
@@ -1169,8 +1176,7 @@ namespace DolphinTextEditorMenu.Classes
         }
         
         /// <summary>
-        /// Each position swaps with any index in the whole list, not only later ones, so not every
-        /// order is equally likely.
+        /// Each position swaps with itself or a later one, so every order is equally likely.
         /// </summary>
         private static void ShuffleText(ref StringBuilder text)
         {
@@ -1180,7 +1186,7 @@ namespace DolphinTextEditorMenu.Classes
 
             for (var i = 0; i < lines.Count; i++)
             {
-                var rnd = random.Next(lines.Count);
+                var rnd = random.Next(i, lines.Count);
                 var temp = lines[rnd];
                 lines[rnd] = lines[i];
                 lines[i] = temp;
@@ -1325,8 +1331,8 @@ namespace DolphinTextEditorMenu.Classes
             {
                 // Breaks are inserted from the last one backwards so earlier offsets stay valid.
                 // With limit 3, "abcdefg" becomes "abc", "def", "g". A line whose length is an
-                // exact multiple gets a trailing empty line. A limit of 0 throws.
-                var count = line.Length / number;
+                // exact multiple gets a trailing empty line. A limit below 1 leaves it unbroken.
+                var count = number < 1 ? 0 : line.Length / number;
 
                 for (var i = count; i >= 1; i--)
                 {

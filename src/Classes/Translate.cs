@@ -145,9 +145,9 @@ namespace DolphinTextEditorMenu.Classes
         }
 
         /// <summary>
-        /// Translates each item's text and tooltip. Only a ToolStripDropDownButton has its
-        /// drop-down walked. Any other item, including a ToolStripMenuItem placed straight on the
-        /// strip, has only its own text and tooltip translated.
+        /// Translates each item's text and tooltip. An item with a drop-down, such as a
+        /// ToolStripDropDownButton or a ToolStripMenuItem, has its drop-down walked too. Any other
+        /// item has only its own text and tooltip translated.
         /// </summary>
         public void ApplyLanguageToToolStrip(ToolStrip toolStrip)
         {
@@ -156,9 +156,9 @@ namespace DolphinTextEditorMenu.Classes
                 button.Text = button.Text.Translate();
                 button.ToolTipText = button.ToolTipText.Translate();
 
-                if (button is ToolStripDropDownButton)
+                if (button is ToolStripDropDownItem)
                 {
-                    foreach (ToolStripItem item in (button as ToolStripDropDownButton).DropDownItems)
+                    foreach (ToolStripItem item in (button as ToolStripDropDownItem).DropDownItems)
                     {
                         item.Text = item.Text.Translate();
                         item.ToolTipText = item.ToolTipText.Translate();
@@ -325,8 +325,8 @@ namespace DolphinTextEditorMenu.Classes
             fWords.Rows.Add(new object[] { "Non-blank characters:", "文字数 (スペースを含めない)：", "Caracteres sem espaço:", "Ne-prazni znakovi:" });
             fWords.Rows.Add(new object[] { "Spaces / tabs:", "スペース/タブ数：", "Espaços e tabs:", "Razmaci / Kartice:" });
             fWords.Rows.Add(new object[] { "Total characters:", "文字数 (スペースを含める)：", "Total de caracteres:", "Ukupno znakova:" });
-            fWords.Rows.Add(new object[] { "Paragraphs:", "行数 (スペースを含めない)：", "Linhas não em branco:", "Paragrafi:" });
-            fWords.Rows.Add(new object[] { "Blank lines:", "行数 (スペースを含める)：", "Parágrafos:", "Prazne linije:" });
+            fWords.Rows.Add(new object[] { "Paragraphs:", "行数 (スペースを含めない)：", "Parágrafos:", "Paragrafi:" });
+            fWords.Rows.Add(new object[] { "Blank lines:", "行数 (スペースを含める)：", "Linhas em branco:", "Prazne linije:" });
             fWords.Rows.Add(new object[] { "Total lines:", "合計行数：", "Total de linhas:", "Ukupno linija:" });
             fWords.Rows.Add(new object[] { "Copy to clipboard", "クリップボードへコピー", "Copiar ao clipboard", "Kopiraj u klipbord" });
             
@@ -354,7 +354,7 @@ namespace DolphinTextEditorMenu.Classes
             fWords.Rows.Add(new object[] { "Asian characters:", "アジア言語の文字：", "Caracteres Asiáticos", "Azijski znakovi:" });
             fWords.Rows.Add(new object[] { "MSWord count:", "MSWordの数：", "Contagem do MSWord", "Msword broj:" });
             fWords.Rows.Add(new object[] { "Hide the system tray icon", "システムトレイアイコンを隠す", "Ocultar o ícone da bandeja do sistema", "Skrivanje ikonice u sistemskom treju" });
-            fWords.Rows.Add(new object[] { "Hide toolbar", "ツールバーを非表示", "Ocultar barra de ferramentas", "" });
+            fWords.Rows.Add(new object[] { "Hide toolbar", "ツールバーを非表示", "Ocultar barra de ferramentas", "Skrivanje trake sa alatkama" });
         }
     }
 }
