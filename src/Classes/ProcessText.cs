@@ -13,9 +13,9 @@ namespace DolphinTextEditorMenu.Classes
     public class ProcessText
     {
         private static TextInfo fTextInfo = CultureInfo.CurrentCulture.TextInfo;
-        public static void Execute(frmMain mainForm, string NodeText, IntPtr storedWindowHandle, bool rightMouseClick)
+        public static void Execute(frmMain mainForm, string itemName, IntPtr storedWindowHandle, bool rightMouseClick)
         {
-            var textAction = Common.GetActionItem(NodeText);
+            var textAction = Common.GetActionItem(itemName);
 
             if (textAction == ActionItem.None)
             {
@@ -465,8 +465,6 @@ namespace DolphinTextEditorMenu.Classes
         
         private static void RemoveBlankLines(ref StringBuilder text)
         {
-            // This builder is created and discarded. SplitText already empties the text.
-            new StringBuilder();
             List<String> lines;
             SplitText(ref text, out lines);
 
@@ -774,18 +772,18 @@ namespace DolphinTextEditorMenu.Classes
         /// </summary>
         private static Int32 FindEndChar(String text)
         {
-            var startChar = -1;
+            var endChar = -1;
 
             for (var i = text.Length - 1; i >= 0; i--)
             {
                 if (char.IsWhiteSpace(text[i]) == false)
                 {
-                    startChar = i + 1;
+                    endChar = i + 1;
                     break;
                 }
             }
 
-            return startChar;
+            return endChar;
         }
 
         /// <summary>
@@ -897,19 +895,19 @@ namespace DolphinTextEditorMenu.Classes
             List<String> lines;
             SplitText(ref text, out lines);
 
-            var tempText = new List<String>(lines.Count);
-            var tempNotText = new List<String>(lines.Count);
+            var uniqueLines = new List<String>(lines.Count);
+            var upperLines = new List<String>(lines.Count);
 
             foreach (var line in lines)
             {
-                if (tempNotText.Contains(line.ToUpper()) == false)
+                if (upperLines.Contains(line.ToUpper()) == false)
                 {
-                    tempNotText.Add(line.ToUpper());
-                    tempText.Add(line);
+                    upperLines.Add(line.ToUpper());
+                    uniqueLines.Add(line);
                 }
             }
 
-            ListToText(ref tempText, ref text);
+            ListToText(ref uniqueLines, ref text);
         }
 
         private static void RemoveSpacesLeading(ref StringBuilder text)
