@@ -86,23 +86,23 @@ public static class ClipboardExt
 
         try
         {
-            if (!(fStoredObject == null))
+            if (fStoredObject != null)
             {
                 Clipboard.SetDataObject(fStoredObject);
             }
-            else if (!(fStoredAudio == null))
+            else if (fStoredAudio != null)
             {
                 Clipboard.SetAudio(fStoredAudio);
             }
-            else if (!(fStoredFileDropList == null))
+            else if (fStoredFileDropList != null)
             {
                 Clipboard.SetFileDropList(fStoredFileDropList);
             }
-            else if (!(fStoredImage == null))
+            else if (fStoredImage != null)
             {
                 Clipboard.SetImage(fStoredImage);
             }
-            else if (!(fStoredText == null))
+            else if (fStoredText != null)
             {
                 SetText(fStoredText);
             }
