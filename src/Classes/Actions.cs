@@ -112,7 +112,7 @@ namespace DolphinTextEditorMenu.Classes
             ToolStripMenuItem actionGroupMenuItem = new ToolStripMenuItem
             {
                 Name = actionGroup.ToString(),
-                Text = ExtensionEnum.Title(actionGroup).Translate(),
+                Text = actionGroup.Title().Translate(),
                 Tag = new MenuItemDetails(icon, ActionItem.None, actionGroup)
             };
 
@@ -138,7 +138,7 @@ namespace DolphinTextEditorMenu.Classes
             ToolStripMenuItem actionItemMenuItem = new ToolStripMenuItem
             {
                 Name = actionItem.ToString(),
-                Text = ExtensionEnum.Title(actionItem).Translate(),
+                Text = actionItem.Title().Translate(),
                 Tag = new MenuItemDetails(icon, actionItem, actionGroup)
             };
 

@@ -78,10 +78,10 @@ namespace DolphinTextEditorMenu.Classes
         /// </summary>
         private void CreateLanguageFields(DataTable table)
         {
-            table.Columns.Add(ExtensionEnum.Title(Language.English), typeof(string));
-            table.Columns.Add(ExtensionEnum.Title(Language.Japanese), typeof(string));
-            table.Columns.Add(ExtensionEnum.Title(Language.BrazilianPortuguese), typeof(string));
-            table.Columns.Add(ExtensionEnum.Title(Language.Serbian), typeof(string));
+            table.Columns.Add(Language.English.Title(), typeof(string));
+            table.Columns.Add(Language.Japanese.Title(), typeof(string));
+            table.Columns.Add(Language.BrazilianPortuguese.Title(), typeof(string));
+            table.Columns.Add(Language.Serbian.Title(), typeof(string));
         }
 
         /// <summary>
