@@ -326,7 +326,7 @@ namespace DolphinTextEditorMenu
                 cboHotModifier.Items.Add(modifier.Title());
             // This takes the None entry out of the list so it cannot be picked as the modifier.
             // Remove does nothing if the title is not in the list.
-            this.cboHotModifier.Items.Remove(System.Windows.Forms.Keys.None.Title());
+            this.cboHotModifier.Items.Remove(HotModifierKeys.None.Title());
             // IndexOf returns -1 when the saved modifier is not in the list, which leaves the box
             // with nothing selected.
             this.cboHotModifier.SelectedIndex = cboHotModifier.Items.IndexOf(Settings.Default.HotModifier);
@@ -335,7 +335,7 @@ namespace DolphinTextEditorMenu
             foreach(Keys hotKey in Program.SpecialKey.HotKeys)
                 cboHotKey.Items.Add(hotKey.Title());
             // None is removed so it cannot be picked as the hotkey.
-            this.cboHotKey.Items.Remove(System.Windows.Forms.Keys.None.Title());
+            this.cboHotKey.Items.Remove(Keys.None.Title());
             // A saved key that is not in the list gives -1, so nothing is selected.
             this.cboHotKey.SelectedIndex = cboHotKey.Items.IndexOf(Settings.Default.HotKey);
 
