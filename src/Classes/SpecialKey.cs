@@ -84,10 +84,10 @@ namespace DolphinTextEditorMenu.Classes
         public bool SetHotKey(frmMain mainForm)
         {
             // Get the hotkeys from the options and then convert back into numberical values
-            uint iModifier = (uint)(HotModifierKeys)DolphinTextEditorMenu.Properties.Settings.Default.HotModifier.ToEnumeration(typeof(HotModifierKeys));
+            uint iModifier = (uint)(HotModifierKeys)Settings.Default.HotModifier.ToEnumeration(typeof(HotModifierKeys));
             // Both settings are stored as names and turned back into enum values; the casts give
             // the raw numbers that RegisterHotKey expects.
-            uint iHotkey = (uint)(Keys)DolphinTextEditorMenu.Properties.Settings.Default.HotKey.ToEnumeration(typeof(Keys));
+            uint iHotkey = (uint)(Keys)Settings.Default.HotKey.ToEnumeration(typeof(Keys));
 
             // Unregister first so we can exit cleanly if we try to register a new hotkey and fail
             UnregisterHotkey(mainForm);
